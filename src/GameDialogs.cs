@@ -105,6 +105,7 @@ public class GameDialogs : MonoBehaviour {
 	
 	}
 	public void ShowAdd(){
+		MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
 	}
 	//Sucess Dialog
 	public void Dia_Success()
