@@ -10,8 +10,7 @@ public class PathShow : MonoBehaviour
         AllPaths = GetComponentsInChildren<Transform>();
         for (int i = 0; i < AllPaths.Length; i++)
         {
-            // Since i starts at 2 here, the parent and the link from the first child to the second
-            // are never drawn.
+            // Starting at 2 skips the parent, so lines join consecutive children only.
             if (i > 1 && AllPaths[i] != transform)
             {
                 int pre = (i - 1);
