@@ -77,8 +77,7 @@ public class Player
     {
         var obj = Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
         if (obj == null) return null;
-        var cameras = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).Where(c => c != null && c.enabled);
-        foreach (var cam in cameras.OrderByDescending(c => c.depth))
+        foreach (var cam in Camera.allCameras.OrderByDescending(c => c.depth))
         {
             var p = cam.WorldToScreenPoint(obj.transform.position);
             if (p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height) return p;

@@ -7,10 +7,11 @@ namespace UnityEngine
         public float orthographicSize = 5, depth;
 
         /// <summary>The enabled camera tagged "MainCamera".</summary>
-        public static Camera main => All().FirstOrDefault(c => c.tag == "MainCamera");
+        public static Camera main => allCameras.FirstOrDefault(c => c.tag == "MainCamera");
 
-        internal static IEnumerable<Camera> All() =>
-            Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).Where(c => c != null && c.enabled);
+        /// <summary>The enabled cameras of active objects.</summary>
+        public static Camera[] allCameras =>
+            Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).Where(c => c != null && c.enabled).ToArray();
 
         float unitsPerPixel => 2 * orthographicSize / Screen.height;
 

@@ -26,7 +26,7 @@ namespace UnityEngine
             foreach (var b in live.Where(b => !b.awake)) { b.awake = true; b.Call("Awake"); }
             foreach (var b in live.Where(b => b.enabled && !b.started)) { b.started = true; b.Call("Start"); }
             if (Input.GetMouseButtonDown(0))
-                foreach (var cam in Camera.All().OrderByDescending(c => c.depth))
+                foreach (var cam in Camera.allCameras.OrderByDescending(c => c.depth))
                     if (Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out var hit)) { hit.collider.gameObject.Send("OnMouseDown"); break; }
             foreach (var b in Behaviours()) if (b.enabled && b.started) b.Call("Update");
             foreach (var b in Behaviours()) if (b.enabled && b.started) b.Call("LateUpdate");
