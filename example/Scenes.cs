@@ -107,8 +107,8 @@ public static class Scenes
         var clock = cam.AddComponent<TimeController>();
         var follow = cam.AddComponent<CameraFollow>();
         follow.offset = new Vector3(0, 0, -50);
-        Box(Obj("slow", -120, -70, 5, cam), 30, 20);
-        Box(Obj("fast", 120, -70, 5, cam), 30, 20);
+        Box(Obj("slow", -120, -85, 5, cam), 30, 20);
+        Box(Obj("fast", 120, -85, 5, cam), 30, 20);
         Box(Obj("top", 0, 80, 5, cam), 30, 20);
 
         var ui = Obj("HUD", 0, 10000);

@@ -108,9 +108,8 @@ public class CharterScript : MonoBehaviour
 	        }
 				else  if(isComplete && Vector3.Distance(Targets[counter].transform.position,transform.position)<.1f )
 	        {
-	            // With only one target, counter goes to -1 here and the next index is out of
-	            // range.
-	            counter-=1;
+	            // With only one target, counter stays at 0 rather than dropping out of range.
+	            if(counter>0) counter-=1;
 	            if(counter==0)
 	                isComplete=false;
 	        }

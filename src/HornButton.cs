@@ -11,13 +11,14 @@ public AudioClip HornSound;
 	
 
 	/// <summary>
-	/// This only sets up the source and never starts playback.
+	/// Sets up the source and plays the horn once.
 	/// </summary>
 	void OnMouseDown ()
 	{
 		transform.GetComponent<AudioSource>().clip= HornSound;
 		transform.GetComponent<AudioSource>().loop= false;
 		transform.GetComponent<AudioSource>().volume= 1f;
+		transform.GetComponent<AudioSource>().Play();
 	}
 
 

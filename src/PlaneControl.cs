@@ -153,9 +153,9 @@ public class PlaneControl : MonoBehaviour
 				// The per-frame step is scaled by timeScale and not by deltaTime, so walking speed
 				// depends on frame rate.
 				persons[i].transform.position += persons[i].transform.forward * Time.timeScale*1 ;
-				// Queued again every frame while isAnimate is true; the first call clears
-				// isAnimate and hides the passengers, and calls already queued repeat that.
-				this.Invoke("PersonDestroyPoint1",7.5f);
+				// Queued once, on the first walking frame; the call clears isAnimate and hides the
+				// passengers.
+				if(!IsInvoking("PersonDestroyPoint1")) this.Invoke("PersonDestroyPoint1",7.5f);
 				btnFly.SetActive(false);
 				
 			}
@@ -172,10 +172,11 @@ public class PlaneControl : MonoBehaviour
 			}
 		}
 		
-		// Once the end trigger sets isCheck, the stop sequence runs every frame while speed is 0
-		// or less, queuing Success each frame.
+		// Once the end trigger sets isCheck, the stop sequence runs once, on the first frame that
+		// speed is 0 or less, queuing Success.
 		if(isCheck==true && CharterScript.speed<=0)
 		{
+			isCheck = false;
 			
 			
 			

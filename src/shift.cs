@@ -20,7 +20,7 @@ public Texture ShiftTexture;
 			// Only scene 2 gets the recoloured materials 3 and 4.
 			if(Application.loadedLevel==2)
 			{
-			TargetObject.transform.renderer.materials[3].SetTexture(3,ShiftTexture);
+			TargetObject.transform.renderer.materials[3].SetTexture("_MainTex",ShiftTexture);
 			TargetObject.transform.renderer.materials[3].color =Color.yellow;
 			TargetObject.transform.renderer.materials[4].color =Color.yellow;
 			}

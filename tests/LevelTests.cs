@@ -49,6 +49,12 @@ public class LevelTests : Play
         Assert.True(CharterScript.speed < 5500);
         Run("wait 0.1");
         Assert.True(CharterScript.speed < 5000);
+        Level(2);
+        var only = Obj("waypoint1");
+        Get<CharterScript>("vehicle").Targets = new[] { only };
+        Run("wait 3");
+        Assert.Equal(only.transform.position, Obj("vehicle").transform.position);
+        Assert.DoesNotContain("Error:", log.ToString());
     }
 
     [Fact]
@@ -68,6 +74,7 @@ public class LevelTests : Play
         Assert.Equal(new Vector3(0, 0, 4950), Camera.main.transform.position);
         Run("wait 7");
         Assert.True(Shown("success"));
+        Assert.Equal(1, Count("Animation at Ending Point"));
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(2, PlayerPrefs.GetInt("LevelOpen"));
 
@@ -146,6 +153,7 @@ public class LevelTests : Play
         Run("click horn");
         Assert.Equal(1, Count("speaker: Main Camera plays horn once"));
         var horn = Get<AudioSource>("horn");
+        Assert.Equal(1, Count("speaker: horn plays horn"));
         Assert.Equal("horn", horn.clip.name);
         Assert.False(horn.loop);
         Assert.Equal(1, horn.volume);

@@ -68,7 +68,7 @@ public class ScriptTests : Play
         Assert.Equal(materials, Get<shift>("plane2").materials);
         Assert.Equal(Color.yellow, materials[3].color);
         Assert.Equal(Color.yellow, materials[4].color);
-        Assert.Equal("shift", materials[3].GetTexture(3).name);
+        Assert.Equal("shift", materials[3].mainTexture.name);
         Assert.Equal(Color.white, materials[5].color);
         Level(3);
         Assert.Equal(Color.white, Get<Renderer>("plane2").materials[3].color);

@@ -93,9 +93,10 @@ namespace UnityEngine
     public class Material : Object
     {
         public Color color = Color.white;
-        readonly Dictionary<int, Texture> textures = new();
-        public void SetTexture(int nameID, Texture value) => textures[nameID] = value;
-        public Texture GetTexture(int nameID) => textures.GetValueOrDefault(nameID);
+        readonly Dictionary<string, Texture> textures = new();
+        public void SetTexture(string name, Texture value) => textures[name] = value;
+        /// <summary>The texture the renderer shows: the "_MainTex" slot.</summary>
+        public Texture mainTexture => textures.GetValueOrDefault("_MainTex");
     }
 
     public class Renderer : Component
@@ -121,6 +122,7 @@ namespace UnityEngine
         public bool loop;
         public float volume = 1;
         public void PlayOneShot(AudioClip clip) => Debug.Log($"speaker: {name} plays {clip} once");
+        public void Play() => Debug.Log($"speaker: {name} plays {clip}");
     }
 
     public static class AudioListener

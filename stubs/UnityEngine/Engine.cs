@@ -166,9 +166,15 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awake, started;
+        readonly List<string> invoking = new();
 
         public static void print(object message) => Debug.Log(message);
-        public void Invoke(string methodName, float time) => Engine.After(time, gameObject, () => Call(methodName));
+        public bool IsInvoking(string methodName) => invoking.Contains(methodName);
+        public void Invoke(string methodName, float time)
+        {
+            invoking.Add(methodName);
+            Engine.After(time, gameObject, () => { invoking.Remove(methodName); Call(methodName); });
+        }
         public void StartCoroutine(string methodName) => Engine.Step(gameObject, (IEnumerator)Method(methodName).Invoke(this, null));
 
         /// <summary>Calls the named method if this script has it; an exception in it is logged, as the engine does.</summary>
