@@ -73,7 +73,7 @@ public class CharterScript : MonoBehaviour
 		}
 	}
 	
-	bool b;
+	bool isStarted;
 	public void Move()
 	{
 		if(stopTrain==false)
@@ -81,11 +81,11 @@ public class CharterScript : MonoBehaviour
 			// Clamped before the lever changes below, so within a frame speed can end up at -1 or
 			// 5501.
 			speed=Mathf.Clamp(speed,0,5500);
-			if(b==false)
+			if(isStarted==false)
 			{
-				// Runs once per object because b is never cleared: the vehicle starts at 80 and
+				// Runs once per object because isStarted is never cleared: the vehicle starts at 80 and
 				// limit stops it four seconds later.
-				speed=80; StartCoroutine("limit"); b=true;
+				speed=80; StartCoroutine("limit"); isStarted=true;
 			}
 			if(speedslow==true) { speed--; }
 			if(speedfast==true) {  speed++; }

@@ -10,7 +10,7 @@ public class LevelSelection : MonoBehaviour {
 	public GameObject left;
 	public GameObject right;
 	
-	string lavalName;
+	string levelName;
 	RaycastHit hit;
 	
 	public GameObject[] levels;
@@ -18,7 +18,7 @@ public class LevelSelection : MonoBehaviour {
 	[Range(0,10)]
 	public int levelOpen ;
 	public AudioClip bsound;
-	int x = 0;
+	int shownLevel = 0;
 	
 	
 	
@@ -68,27 +68,27 @@ public class LevelSelection : MonoBehaviour {
 			
 			if(hit.collider.gameObject == right)
 			{
-					if(x<levels.Length-1)
+					if(shownLevel<levels.Length-1)
 					{
-						levels[x].SetActive(false);
-					 	levels[x+1].SetActive(true);
-						x++;
-					 	print("position "+ x);
+						levels[shownLevel].SetActive(false);
+					 	levels[shownLevel+1].SetActive(true);
+						shownLevel++;
+					 	print("position "+ shownLevel);
 					}
 			}
 			else if(hit.collider.gameObject == left)
 			{
-					if(x>0)
+					if(shownLevel>0)
 					{
-						levels[x].SetActive(false);
-					 	levels[x-1].SetActive(true);
-					 	x--;
+						levels[shownLevel].SetActive(false);
+					 	levels[shownLevel-1].SetActive(true);
+					 	shownLevel--;
 					}
 				
 			}
 			else if(hit.collider != null && hit.collider.gameObject != backBtn && hit.collider.gameObject.name != "left" && hit.collider.gameObject.name != "right"){
 				
-				lavalName = hit.collider.name;
+				levelName = hit.collider.name;
 				
 				loading.SetActive(true);
 				 Application.LoadLevel(hit.collider.name);
@@ -103,6 +103,6 @@ public class LevelSelection : MonoBehaviour {
 		}
 	}
 	void LevelLoad(){
-		Application.LoadLevel(lavalName);
+		Application.LoadLevel(levelName);
 	}
 }

@@ -321,24 +321,24 @@ public class PlaneControl : MonoBehaviour
 			mainCameraaa.GetComponent<GameDialogs>().Dia_Failed();
 				innerCamera.gameObject.SetActive(false);
 				taskfail=true;
-				// charbost2 allows one interstitial from here per scene instance; Dia_Failed has
+				// isFailedAdShown allows one interstitial from here per scene instance; Dia_Failed has
 				// already requested one on Android.
-				if(charbost2==false)
+				if(isFailedAdShown==false)
 				{
 			if (Application.platform == RuntimePlatform.Android)
 				{
 					MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
 					Debug.Log("*** Chartboost Interstitial() Called  ");
 				}
-				charbost2=true;
+				isFailedAdShown=true;
 					}
 			
 			}
 			
 		}
 	}
-	bool charbost;
-	bool charbost2;
+	bool isSuccessAdShown;
+	bool isFailedAdShown;
 	void Success()
 	{
 		taskcomplete=true;
@@ -351,7 +351,7 @@ public class PlaneControl : MonoBehaviour
 			}
 			Debug.Log(taskcomplete);
 			
-			if(charbost==false)
+			if(isSuccessAdShown==false)
 			{
 		
 			if (Application.platform == RuntimePlatform.Android)
@@ -359,7 +359,7 @@ public class PlaneControl : MonoBehaviour
 					MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
 					Debug.Log("*** Chartboost Interstitial() Called  ");
 				}
-				charbost=true;
+				isSuccessAdShown=true;
 			}
 		}
 		

@@ -41,13 +41,13 @@ public class ScrollerDragScript : MonoBehaviour {
 		this.transform.position = new Vector3(this.transform.position.x,oldPositionY,this.transform.position.z);
 	}
     
-    bool speedslw,speedsfst;
+    bool speedslow,speedfast;
     void Update ()
     {
 		// Lowers by 100 only while speed is above zero, so speed can drop as low as -99; raising
 		// has no upper limit here.
-		if(speedslw==true && CharterScript.speed>0){CharterScript.speed-=100;}
-		if(speedsfst==true){CharterScript.speed+=100;}
+		if(speedslow==true && CharterScript.speed>0){CharterScript.speed-=100;}
+		if(speedfast==true){CharterScript.speed+=100;}
 		  if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
            {
               for(int i=0;i<Input.touchCount;i++)
@@ -125,9 +125,9 @@ public class ScrollerDragScript : MonoBehaviour {
 		   // in place after release until the next drag.
 		   if(transform.localPosition.y<= down + .2f)
 		   {
-			   print("start");speedslw=true;speedsfst=false;
+			   print("start");speedslow=true;speedfast=false;
 		   }
-		   else {if(isCalledOnce==false){isCalledOnce=true;} print("run");speedslw=false;speedsfst=true;}
+		   else {if(isCalledOnce==false){isCalledOnce=true;} print("run");speedslow=false;speedfast=true;}
 	}
 
 }

@@ -4,8 +4,8 @@ public class textColor : MonoBehaviour {
 
 	public TextMesh text;
 
-	Color red1 = new Vector4(1,0,0,1);
-	Color blue1 = new Vector4(0.5f,1,0.5f,1);
+	Color red = new Vector4(1,0,0,1);
+	Color green = new Vector4(0.5f,1,0.5f,1);
 
 	void Start ()
 	{
@@ -22,12 +22,12 @@ public class textColor : MonoBehaviour {
 
 	void show ()
 	{
-		text.color = blue1;
+		text.color = green;
 		Invoke("show2",0.3f);
 	}
 	void show2()
 	{
-		text.color=red1;
+		text.color=red;
 		Invoke("show",0.3f);
 	}
 
