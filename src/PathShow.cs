@@ -13,8 +13,7 @@ public class PathShow : MonoBehaviour
             // Starting at 2 skips the parent, so lines join consecutive children only.
             if (i > 1 && AllPaths[i] != transform)
             {
-                int pre = (i - 1);
-                Gizmos.DrawLine(AllPaths[pre].position, AllPaths[i].position);
+                Gizmos.DrawLine(AllPaths[i - 1].position, AllPaths[i].position);
                   
             }
               

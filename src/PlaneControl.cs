@@ -86,7 +86,7 @@ public class PlaneControl : MonoBehaviour
 		btnFly.SetActive(false);
 		speedMeter.SetActive(false);
 		AudioListener.volume=1;
-		mainCameraaa=GameObject.FindWithTag("MainCamera").gameObject;
+		mainCameraaa=GameObject.FindWithTag("MainCamera");
 		personCount = persons.Length;
 		destinationCount = destination.Length;
 		Debug.Log("isAnimate True");
@@ -101,11 +101,11 @@ public class PlaneControl : MonoBehaviour
 			
 		for(int i = 0; i < personCount; i++)
 		{
-			persons[i].transform.gameObject.GetComponent<Animator>().enabled=false;
+			persons[i].GetComponent<Animator>().enabled=false;
 		}
 		for(int i = 0; i < destinationCount; i++)
 		{
-			destination[i].transform.gameObject.SetActive(false);
+			destination[i].SetActive(false);
 		}
 
 	}
@@ -116,7 +116,7 @@ public class PlaneControl : MonoBehaviour
 		
 		for(int i = 0; i < personCount; i++)
 		{
-			persons[i].transform.gameObject.GetComponent<Animator>().enabled=true;
+			persons[i].GetComponent<Animator>().enabled=true;
 		}
 	}
 	
@@ -128,7 +128,7 @@ public class PlaneControl : MonoBehaviour
 			btnFly.SetActive(true);
 			speedMeter.SetActive(true);
 			
-			persons[i].transform.gameObject.GetComponent<Animator>().enabled=false;
+			persons[i].GetComponent<Animator>().enabled=false;
 			// Sent once per passenger, so ChangeTarget fires as many times as there are persons.
 			GameObject.FindWithTag("MainCamera").SendMessageUpwards("ChangeTarget");
 			persons[i].SetActive(false);
@@ -152,7 +152,7 @@ public class PlaneControl : MonoBehaviour
 			{
 				// The per-frame step is scaled by timeScale and not by deltaTime, so walking speed
 				// depends on frame rate.
-				persons[i].transform.position += persons[i].transform.forward * Time.timeScale*1 ;
+				persons[i].transform.position += persons[i].transform.forward * Time.timeScale;
 				// Queued once, on the first walking frame; the call clears isAnimate and hides the
 				// passengers.
 				if(!IsInvoking("PersonDestroyPoint1")) this.Invoke("PersonDestroyPoint1",7.5f);
@@ -165,8 +165,8 @@ public class PlaneControl : MonoBehaviour
 			Debug.Log("isAnimatePoint2 True" + destinationCount);
 			for (int i = 0; i < destinationCount ; i++)
 			{
-				destination[i].transform.gameObject.GetComponent<Animator>().enabled=true;
-				destination[i].transform.position += destination[i].transform.forward * Time.timeScale*1 ;
+				destination[i].GetComponent<Animator>().enabled=true;
+				destination[i].transform.position += destination[i].transform.forward * Time.timeScale;
 				
 				btnFly.SetActive(false);
 			}
@@ -182,7 +182,7 @@ public class PlaneControl : MonoBehaviour
 			
 			for (int i = 0; i < destinationCount; i++)
 			{
-				destination[i].transform.gameObject.SetActive(true);
+				destination[i].SetActive(true);
 			}
 			innerCamera.gameObject.SetActive(false);
 			innerCamera2.gameObject.SetActive(false);
@@ -221,7 +221,7 @@ public class PlaneControl : MonoBehaviour
 				if(hit.collider.name == "horn")
 				{
 					print("Horn");
-					Camera.main.gameObject.GetComponent<AudioSource>().audio.PlayOneShot(HornSound);
+					Camera.main.gameObject.GetComponent<AudioSource>().PlayOneShot(HornSound);
 				}
 				if(hit.collider.name == "camera")
 				{
@@ -309,7 +309,7 @@ public class PlaneControl : MonoBehaviour
 		if(collider.name == "end2")
 		{
 			
-			Camera.main.gameObject.GetComponent<AudioSource>().audio.PlayOneShot(crashSound);
+			Camera.main.gameObject.GetComponent<AudioSource>().PlayOneShot(crashSound);
 			Debug.Log("level fails");
 			Time.timeScale=0;
 			breakText.SetActive(false);

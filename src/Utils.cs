@@ -28,7 +28,7 @@ public class Utils
     /// </summary>
     public bool isBackKeyPressed()
     {
-        return Input.GetKeyDown(KeyCode.Escape) ? true : false;
+        return Input.GetKeyDown(KeyCode.Escape);
     }
 
 

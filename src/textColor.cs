@@ -4,8 +4,8 @@ public class textColor : MonoBehaviour {
 
 	public TextMesh text;
 
-	Color red = new Vector4(1,0,0,1);
-	Color green = new Vector4(0.5f,1,0.5f,1);
+	Color red = new Color(1,0,0,1);
+	Color green = new Color(0.5f,1,0.5f,1);
 
 	void Start ()
 	{

@@ -38,12 +38,6 @@ namespace UnityEngine
         public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
     }
 
-    public struct Vector4
-    {
-        public float x, y, z, w;
-        public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-    }
-
     public struct Color
     {
         public float r, g, b, a;
@@ -51,7 +45,6 @@ namespace UnityEngine
         public static Color white => new(1, 1, 1);
         public static Color red => new(1, 0, 0);
         public static Color yellow => new(1, 1, 0);
-        public static implicit operator Color(Vector4 v) => new(v.x, v.y, v.z, v.w);
         public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
