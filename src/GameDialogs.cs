@@ -107,7 +107,7 @@ public class GameDialogs : MonoBehaviour {
 	public void ShowAdd(){
 		MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
 	}
-	//Sucess Dialog
+	//Success Dialog
 	public void Dia_Success()
 	{
 		success.SetActive(true);
@@ -127,7 +127,7 @@ public class GameDialogs : MonoBehaviour {
 		}
 	}
 	
-	//Failed Diloaf
+	//Failed Dialog
 	public void Dia_Failed()
 	{
 		if(Application.platform == RuntimePlatform.Android){
@@ -141,7 +141,7 @@ public class GameDialogs : MonoBehaviour {
 		
 	}
 	
-	//Puased Dialog
+	//Paused Dialog
 	public void Dia_Paused(bool a)
 	{
 		// Freezes time even when a is false, so after unpausing the caller has to set timeScale
@@ -181,7 +181,7 @@ public class GameDialogs : MonoBehaviour {
 		
 	}
 	
-	//Main Is To
+	//Main
 	public void Btn_Main()
 	{
 		

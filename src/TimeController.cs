@@ -7,7 +7,7 @@ public class TimeController : MonoBehaviour
 {
 	public GameObject vihecle;
 	public TextMesh timeTM;	
-	//Dispaly Time on screen
+	//Display Time on screen
 	public float  Timer;
 	public float timeToCompleteLevel;
 	//How much time the player has to complete the level

@@ -33,7 +33,7 @@ public class Utils
 
 
 
-    /*	staticball function to get the tiled size in percent
+    /*	static function to get the tiled size in percent
 	 */
     public static float percX(float valX)
     {
@@ -42,7 +42,7 @@ public class Utils
         return (result / 100) * Screen.width;
     }
 
-    /*	staticball function to get the tiled size in percent
+    /*	static function to get the tiled size in percent
 	 */
     public static float percY(float valY)
     {

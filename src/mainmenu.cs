@@ -3,7 +3,7 @@ using UnityEngine;
 public class mainmenu : MonoBehaviour
 {
 	public static bool ads =false;
-	// init the the MoPub banner and get it ready to be shown
+	// init the MoPub banner and get it ready to be shown
 	void Awake() 
 	{
 		// The banner and the three interstitials are requested in Awake, so they load before Start
